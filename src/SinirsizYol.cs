@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class SinirsizYol : MonoBehaviour
+{
+	public Vector3 pos;
+	public GameObject[] yol;
+	int yolName = 2;
+	void Start ()
+	{
+		// New road pieces start at z 80 and go 20 further each time, so the first one is placed at
+		// 100.
+		pos.z=80;
+	}
+	void OnTriggerEnter (Collider col)
+	{
+		if(col.gameObject.tag=="Yarat")
+		{
+			yolName++;
+			pos.z +=20;
+			int yolUret = Random.Range(0,yol.Length);
+			GameObject yeniYol = Instantiate(yol[yolUret], pos, Quaternion.identity) as GameObject;
+			yeniYol.name = "Yol"+yolName;
+		}
+		if(col.gameObject.tag=="Sil")
+		{
+			Destroy(col.gameObject);
+		}
+		if(col.gameObject.tag=="AracEngel")
+		{
+			// Asks the obstacle spawner to move forward and spawn, through its Create method.
+			col.gameObject.SendMessage("Create");
+		}
+	}
+	void OnGUI()
+	{
+		GUILayout.Label("X Pos : " + Input.acceleration.x);
+		GUILayout.Label("Y Pos : " + Input.acceleration.y);
+	}
+}
