@@ -138,9 +138,8 @@ public class AracSecimSistemi : MonoBehaviour
 			}
 		}
 		// The random vehicle is picked from indices 0 to 3, since the upper bound is exclusive.
-		// aracIndex stays at 0 no matter which one is shown.
-		int selectCar = Random.Range(0,4);
-		GameObject sg = Instantiate(araclar[selectCar], dogacakYer.position, Quaternion.identity) as GameObject;
+		aracIndex = Random.Range(0,4);
+		GameObject sg = Instantiate(araclar[aracIndex], dogacakYer.position, Quaternion.identity) as GameObject;
 		sg.transform.parent = dogacakYer.transform;
 		sg.transform.rotation = transform.rotation;		
 		

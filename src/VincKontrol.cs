@@ -84,6 +84,7 @@ public class VincKontrol : MonoBehaviour
 				if(Input.GetTouch(i).phase==TouchPhase.Began)
 				{
 					Debug.Log("basıldı");
+					Application.LoadLevel(0);
 				}
 			}
 			
