@@ -191,15 +191,18 @@ public class IsTestleri
 	[Fact]
 	public void AracEngelIkiAracUretirIlerlerAraclar25SaniyeSonraGider()
 	{
-		Calistir(2, "kare", "temas Araba AracEngel", "kare 10");
-		GameObject[] engeller = GameObject.scene.Where(g => g.tag == "Arac").ToArray();
-		Assert.Equal(2, engeller.Length);
-		Assert.Equal(100, Yer("AracEngel").position.z);
-		foreach (GameObject engel in engeller)
-			Assert.Equal(engel.GetComponent<AracEngelKontrol>() ? -1 : 1, System.Math.Sign(engel.GetComponent<Rigidbody>().velocity.z));
-		Surdur("kare 1180");
+		Calistir(2, "kare", "temas Araba AracEngel", "kare");
 		Assert.Equal(2, GameObject.scene.Count(g => g.tag == "Arac"));
-		Surdur("kare 70");
+		Assert.Equal(100, Yer("AracEngel").position.z);
+		// Hangi araçların çıktığı rastgele: birkaç üretim daha iki türü de neredeyse kesin getirir.
+		for (int i = 0; i < 5; i++)
+			Surdur("temas Araba AracEngel");
+		Surdur("kare 10");
+		foreach (GameObject engel in GameObject.scene.Where(g => g.tag == "Arac"))
+			Assert.Equal(engel.GetComponent<AracEngelKontrol>() ? -1 : 1, System.Math.Sign(engel.GetComponent<Rigidbody>().velocity.z));
+		Surdur("kare 1170");
+		Assert.Equal(12, GameObject.scene.Count(g => g.tag == "Arac"));
+		Surdur("kare 80");
 		Assert.DoesNotContain(GameObject.scene, g => g.tag == "Arac");
 	}
 
