@@ -34,7 +34,7 @@ public class Konak
 		Event.current.mousePosition = default;
 		Screen.width = Genislik;
 		Screen.height = Yukseklik;
-		Time.deltaTime = KareSuresi;
+		Time.deltaTime = Time.fixedDeltaTime = KareSuresi;
 	}
 
 	public void Yukle(int yeniSeviye)

@@ -52,9 +52,10 @@ public class AracKontrol : MonoBehaviour {
 		//Hareketli direksiyon ayarlarý
 		if(Input.acceleration.x < 0) //Eðer telefon sola döndürülürse
 		{
-			// Integer math gives 65535*2/3 = 43690, the sideways force applied for any leftward
-			// tilt no matter how strong.
-			rigidbody.AddForce(Vector3.left*(ushort.MaxValue*2/3)); //Arabayý 2/3 sola döndürür
+			// Integer math gives 65535*2/3 = 43690, the sideways force of a physics step for any
+			// leftward tilt no matter how strong; scaled by the frame time, it pushes as hard at any
+			// frame rate.
+			rigidbody.AddForce(Vector3.left*(ushort.MaxValue*2/3)*(Time.deltaTime/Time.fixedDeltaTime)); //Arabayý 2/3 sola döndürür
 			Tekerlek_FL.steerAngle = AciYonlendirme*Input.GetAxis("Horizontal");
 			Tekerlek_FR.steerAngle = AciYonlendirme*Input.GetAxis("Horizontal");
 			
@@ -65,7 +66,7 @@ public class AracKontrol : MonoBehaviour {
 		}
 		else if(Input.acceleration.x > 0) // EÐER saða yatýrýlýrsa 
 		{
-			rigidbody.AddForce(Vector3.right*(ushort.MaxValue*2/3));
+			rigidbody.AddForce(Vector3.right*(ushort.MaxValue*2/3)*(Time.deltaTime/Time.fixedDeltaTime));
 			Tekerlek_FL.steerAngle = AciYonlendirme*Input.GetAxis("Horizontal");
 			Tekerlek_FR.steerAngle = AciYonlendirme*Input.GetAxis("Horizontal");
 			if(onTekerlekRot.z > -0.03f) // EÐER ön tekerleðin rotation'u 0.03'ten büyükse donen tekerlek animasyonu yapýyor.
@@ -204,6 +205,7 @@ public class AracKontrol : MonoBehaviour {
 		Rect rect = new Rect(boyut, Screen.height-boyut*2, boyut, boyut);
 		if(GUI.RepeatButton(rect, "Fren"))
 		{
+			frenBasili = true;
 			Tekerlek_FL.brakeTorque = 250;
 			Tekerlek_FR.brakeTorque = 250;	
 			
@@ -227,9 +229,10 @@ public class AracKontrol : MonoBehaviour {
 			}
 			
 		}
-		// Releasing the button is detected by the pointer leaving the button rect.
-		if(!rect.Contains(Event.current.mousePosition))
+		// Letting go of the button, or the pointer leaving its rect, clears the brakes it set.
+		if(frenBasili && (!rect.Contains(Event.current.mousePosition) || !Input.GetMouseButton(0)))
 		{
+			frenBasili = false;
 			Tekerlek_FL.brakeTorque = 0;
 			Tekerlek_FR.brakeTorque = 0;
 			frenSes.enabled = false;
@@ -284,7 +287,7 @@ public class AracKontrol : MonoBehaviour {
 		}	
 		
 		
-		if(!rect.Contains(Event.current.mousePosition))
+		if(!rect.Contains(Event.current.mousePosition) || !Input.GetMouseButton(0))
 		{
 			if(hiz > maxHiz)
 			{
@@ -293,6 +296,8 @@ public class AracKontrol : MonoBehaviour {
 			}
 			else
 			{
+			Tekerlek_FL.motorTorque = 0;
+			Tekerlek_FR.motorTorque = 0;
 			if(surHiz > 0)
 				surHiz--;
 			else if(surHiz < 0)
@@ -301,4 +306,5 @@ public class AracKontrol : MonoBehaviour {
 		}
 	}
 	bool sirayla = true;
+	bool frenBasili;
 }

@@ -117,9 +117,7 @@ public class AracSecimSistemi : MonoBehaviour
 				}
 			}
 			
-			// The upper bound is hard-coded to 4, so araclar must hold at least five vehicles, and
-			// any beyond the fifth can never be reached.
-			if(aracIndex<4)
+			if(aracIndex<araclar.Length-1)
 				aracIndex++;
 			GameObject sg = Instantiate(araclar[aracIndex], transform.position, Quaternion.identity) as GameObject;
 			sg.transform.parent = dogacakYer.transform;

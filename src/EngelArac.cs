@@ -3,9 +3,9 @@ using UnityEngine;
 public class EngelArac : MonoBehaviour
 {
 
-	void Update ()
+	void FixedUpdate ()
 	{
-		// Pushes forward every frame, against the backward push on other obstacles.
+		// Pushes forward every physics step, against the backward push on other obstacles.
 		rigidbody.AddForce(Vector3.forward * 15);
 	}
 }

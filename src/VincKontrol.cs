@@ -72,8 +72,7 @@ public class VincKontrol : MonoBehaviour
 	
 	void Pencere()
 	{	
-		// This loop runs once per touch, so any button checked with Input.mousePosition fires once
-		// for every finger down, not once per frame.
+		// This loop runs once per touch, and each button is checked at that touch's own position.
 		for(int i=0;i<Input.touchCount;i++)
 		{
 			
@@ -89,7 +88,7 @@ public class VincKontrol : MonoBehaviour
 			}
 			
 			//Yukarý Kaldýrýr;
-			if(sssYukariKaldir.HitTest(Input.mousePosition))
+			if(sssYukariKaldir.HitTest(Input.GetTouch(i).position))
 			{
 				if(kaldirDeger<kaldirLimitA)
 				{	
@@ -99,7 +98,7 @@ public class VincKontrol : MonoBehaviour
 				}
 			}			
 			//Aţađý Ýndirir.
-			if(sssAssagIndir.HitTest(Input.mousePosition))
+			if(sssAssagIndir.HitTest(Input.GetTouch(i).position))
 			{
 				if(kaldirDeger>indirLimitA)
 				{
@@ -175,7 +174,7 @@ public class VincKontrol : MonoBehaviour
 			
 			
 			//Ip Yukari Kaldýrýr;
-			if(ipYukari.HitTest(Input.mousePosition))
+			if(ipYukari.HitTest(Input.GetTouch(i).position))
 			{
 				if(ipDeger>0)
 				{
@@ -184,7 +183,7 @@ public class VincKontrol : MonoBehaviour
 				}
 			}			
 			//Ip Aţađý Ýndirir.
-			if(ipAssag.HitTest(Input.mousePosition))
+			if(ipAssag.HitTest(Input.GetTouch(i).position))
 			{
 				if(ipDeger<ipSinir)
 				{
@@ -194,7 +193,7 @@ public class VincKontrol : MonoBehaviour
 			}
 			
 			//Uzat
-			if(uzat.HitTest(Input.mousePosition))
+			if(uzat.HitTest(Input.GetTouch(i).position))
 			{
 				// Extending fills parca1 to its limit before parca2 moves, and shortening below
 				// undoes them in reverse order.
@@ -210,7 +209,7 @@ public class VincKontrol : MonoBehaviour
 				}
 			}			
 			//Kýsalt
-			if(kisalt.HitTest(Input.mousePosition))
+			if(kisalt.HitTest(Input.GetTouch(i).position))
 			{
 				if(uzatDeger2>0)
 				{

@@ -62,10 +62,12 @@ public class IsTestleri
 	[Fact]
 	public void AracSecimiIkiUctaDurur()
 	{
-		Calistir(1, "kare");
+		Calistir(1);
+		Secim.araclar = Secim.araclar[..4];
+		Surdur("kare");
 		for (int i = 0; i < 6; i++)
 			Surdur("fare 1050 350 tikla", "kare");
-		Assert.Equal(4, GosterilenArac);
+		Assert.Equal(3, GosterilenArac);
 		Assert.Equal(Secim.sagButonLimit, Secim.sagButonStyle.normal.background);
 		for (int i = 0; i < 6; i++)
 			Surdur("fare 150 350 tikla", "kare");
@@ -136,10 +138,15 @@ public class IsTestleri
 		Calistir(2, "fare 1050 550 bas", "kare 200");
 		Assert.Equal(600 / 4.31f * 1.5f, Arac.Tekerlek_FL.motorTorque, 2f);
 		Assert.Equal(30, Arac.Tekerlek_RL.brakeTorque);
+		Surdur("fare 1050 550 birak", "kare");
+		Assert.Equal(0, Arac.Tekerlek_FL.motorTorque);
 		Surdur("eksen Vertical 1", "egim -1", "kare 10", "fare 150 550 bas", "kare");
 		Assert.Equal(250, Arac.Tekerlek_FR.brakeTorque);
 		Assert.True(Arac.frenSes.enabled);
 		Assert.Equal(0, Arac.Tekerlek_RR.brakeTorque);
+		Surdur("fare 150 550 birak", "kare");
+		Assert.Equal(0, Arac.Tekerlek_FR.brakeTorque);
+		Assert.False(Arac.frenSes.enabled);
 	}
 
 	[Fact]
@@ -150,11 +157,10 @@ public class IsTestleri
 		Assert.Equal(0, Arac.Tekerlek_FL.motorTorque);
 	}
 
-	// Fren düğmesi, bırakılan işaretçi üstünden ayrılınca ön frenleri ve fren sesini sıfırlar: işaretçi orada durur.
 	[Fact]
 	public void ZiplamaTutulurkenFrenlerKaymaFrenSesiniAcar()
 	{
-		Calistir(2, "fare 150 550 birak", "tus Jump bas", "kare 3");
+		Calistir(2, "tus Jump bas", "kare 3");
 		Assert.Equal(100, Arac.Tekerlek_FL.brakeTorque);
 		Surdur("tus Jump birak", "kare");
 		Assert.Equal(0, Arac.Tekerlek_FL.brakeTorque);
@@ -233,6 +239,11 @@ public class IsTestleri
 		Surdur("dokun 610 60 Moved", "kare", "dokun 170 60 Stationary", "kare 10");
 		Assert.False(Vinc.enabled);
 		Assert.Equal(0.5f, Yer("Bom").localRotation.eulerAngles.y, 0.01f);
+		// İkinci parmak düğmeye değmiyor: bom bir kez kalkar.
+		Calistir(3, "dokun 170 60 Stationary");
+		Input.touches.Add(new Touch { position = new Vector2(900, 600) });
+		Surdur("kare 10");
+		Assert.Equal(1, Yer("Bom").localRotation.eulerAngles.y, 0.01f);
 		Calistir(3, "dokun 60 60 Began", "kare");
 		Assert.Equal(0, konak.seviye);
 	}

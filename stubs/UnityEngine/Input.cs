@@ -41,7 +41,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time, deltaTime;
+		public static float time, deltaTime, fixedDeltaTime;
 	}
 
 	public static class Application
