@@ -57,13 +57,13 @@ public class AracSecimSistemi : MonoBehaviour
 		boyut = Screen.height / 7;
 		// With boyut at one seventh of the screen height, on a 700 px tall screen this is a
 		// 150×100 button placed 250 px in from the right edge.
-		Rect geriRect = new Rect(Screen.width - boyut*2 - boyut/2, Screen.height - boyut- boyut/2, boyut+50, boyut);
-		if(GUI.Button(geriRect, string.Empty, devamButonStyle))
+		Rect devamRect = new Rect(Screen.width - boyut*2 - boyut/2, Screen.height - boyut- boyut/2, boyut+50, boyut);
+		if(GUI.Button(devamRect, string.Empty, devamButonStyle))
 		{
 			Application.LoadLevel(2);
 		}
-		Rect geriRect2 = new Rect(boyut - boyut/2, Screen.height - boyut- boyut/2, boyut+50, boyut);
-		if(GUI.Button(geriRect2, string.Empty, geriButonStyle))
+		Rect geriRect = new Rect(boyut - boyut/2, Screen.height - boyut- boyut/2, boyut+50, boyut);
+		if(GUI.Button(geriRect, string.Empty, geriButonStyle))
 		{
 			Application.LoadLevel(0);
 		}
@@ -84,8 +84,8 @@ public class AracSecimSistemi : MonoBehaviour
 	void AracDondurme()
 	{
 		boyut = Screen.height/7;
-		Rect sagRect = new Rect(boyut, Screen.height/2 - boyut/2, boyut, boyut);
-		if(GUI.Button(sagRect, string.Empty, solButonStyle))
+		Rect solRect = new Rect(boyut, Screen.height/2 - boyut/2, boyut, boyut);
+		if(GUI.Button(solRect, string.Empty, solButonStyle))
 		{
 			if(transform.childCount != 0)
 			{
@@ -100,14 +100,14 @@ public class AracSecimSistemi : MonoBehaviour
 			if(aracIndex>0)
 				aracIndex--;
 			
-			GameObject sg2 = Instantiate(araclar[aracIndex], transform.position, Quaternion.identity) as GameObject;
-			sg2.transform.parent = dogacakYer.transform;
-			sg2.transform.rotation = transform.rotation;	
+			GameObject yeniArac = Instantiate(araclar[aracIndex], transform.position, Quaternion.identity) as GameObject;
+			yeniArac.transform.parent = dogacakYer.transform;
+			yeniArac.transform.rotation = transform.rotation;	
 			
-			secilenArac = sg2;
+			secilenArac = yeniArac;
 		}
-		Rect solRect = new Rect(Screen.width - boyut*2, Screen.height/2 - boyut/2, boyut, boyut);
-		if(GUI.Button(solRect, string.Empty, sagButonStyle))
+		Rect sagRect = new Rect(Screen.width - boyut*2, Screen.height/2 - boyut/2, boyut, boyut);
+		if(GUI.Button(sagRect, string.Empty, sagButonStyle))
 		{
 			if(transform.childCount != 0)
 			{
@@ -119,11 +119,11 @@ public class AracSecimSistemi : MonoBehaviour
 			
 			if(aracIndex<araclar.Length-1)
 				aracIndex++;
-			GameObject sg = Instantiate(araclar[aracIndex], transform.position, Quaternion.identity) as GameObject;
-			sg.transform.parent = dogacakYer.transform;
-			sg.transform.rotation = transform.rotation;	
+			GameObject yeniArac = Instantiate(araclar[aracIndex], transform.position, Quaternion.identity) as GameObject;
+			yeniArac.transform.parent = dogacakYer.transform;
+			yeniArac.transform.rotation = transform.rotation;	
 			
-			secilenArac = sg;
+			secilenArac = yeniArac;
 		}
 	}
 	void olusturAracRastgele()
@@ -137,11 +137,11 @@ public class AracSecimSistemi : MonoBehaviour
 		}
 		// The random vehicle is picked from indices 0 to 3, since the upper bound is exclusive.
 		aracIndex = Random.Range(0,4);
-		GameObject sg = Instantiate(araclar[aracIndex], dogacakYer.position, Quaternion.identity) as GameObject;
-		sg.transform.parent = dogacakYer.transform;
-		sg.transform.rotation = transform.rotation;		
+		GameObject yeniArac = Instantiate(araclar[aracIndex], dogacakYer.position, Quaternion.identity) as GameObject;
+		yeniArac.transform.parent = dogacakYer.transform;
+		yeniArac.transform.rotation = transform.rotation;		
 		
-		secilenArac = sg;
+		secilenArac = yeniArac;
 	}
 	void ModSecenekler()
 	{
