@@ -44,10 +44,8 @@ public class MouseIleBakis : MonoBehaviour
    y = ClampAngle (y,yMinLimit, yMaxLimit);
   
    Quaternion rotation= Quaternion.Euler(y, x, 0);
-   Vector3 TekrarlanmasýGereken;
-   TekrarlanmasýGereken = new Vector3(0, 0, -mesafe);
    // Puts the camera mesafe units behind the target, along the rotated view direction.
-   Vector3 position = rotation * TekrarlanmasýGereken + hedef.position;
+   Vector3 position = rotation * new Vector3(0, 0, -mesafe) + hedef.position;
   
     transform.rotation = rotation;
     transform.position = position;
