@@ -4,7 +4,7 @@ public class SinirsizYol : MonoBehaviour
 {
 	public Vector3 pos;
 	public GameObject[] yol;
-	int yolName = 2;
+	int yolNumarasi = 2;
 	void Start ()
 	{
 		// New road pieces start at z 80 and go 20 further each time, so the first one is placed at
@@ -15,11 +15,11 @@ public class SinirsizYol : MonoBehaviour
 	{
 		if(col.gameObject.tag=="Yarat")
 		{
-			yolName++;
+			yolNumarasi++;
 			pos.z +=20;
-			int yolUret = Random.Range(0,yol.Length);
-			GameObject yeniYol = Instantiate(yol[yolUret], pos, Quaternion.identity) as GameObject;
-			yeniYol.name = "Yol"+yolName;
+			int yolIndex = Random.Range(0,yol.Length);
+			GameObject yeniYol = Instantiate(yol[yolIndex], pos, Quaternion.identity) as GameObject;
+			yeniYol.name = "Yol"+yolNumarasi;
 		}
 		if(col.gameObject.tag=="Sil")
 		{
