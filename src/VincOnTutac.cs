@@ -32,13 +32,13 @@ public class VincOnTutac : MonoBehaviour {
 			render.SetPosition(0, transform.position);
 			render.SetPosition(1, capa.position);
 			
-			Vector3 hedef = (capa.position - transform.position).normalized;
+			Vector3 yon = (capa.position - transform.position).normalized;
 			
 			// Winching only adds force while the speed is under asansorHiz, and it records the
 			// current length as the rope length to hold.
 			if(Input.GetButton("Fire1") && rigidbody.velocity.magnitude < asansorHiz)
 			{
-				rigidbody.AddForce(hedef * vincKuvveti * 2);
+				rigidbody.AddForce(yon * vincKuvveti * 2);
 				sonMesafe = Vector3.Distance(capa.position, transform.position);
 			}
 			else
@@ -49,7 +49,7 @@ public class VincOnTutac : MonoBehaviour {
 				if(sonMesafe < Vector3.Distance(capa.position, transform.position))
 				{
 					if(rigidbody.velocity.y < 0)
-						rigidbody.AddForce(hedef * vincKuvveti);
+						rigidbody.AddForce(yon * vincKuvveti);
 				}
 			}
 			
